@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Rotation02 : MonoBehaviour {
+
+	void Start () {		
+	}
+	
+	void Update () {
+		transform.Rotate (new Vector3 (0, -60, 0) * Time.deltaTime);
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class TouchRotateController : MonoBehaviour
+{
+	public GameObject Cube;
+	public float Speed = 0.01f;
+	
+	void Update ()
+	{
+		if (Input.touchCount > 0)
+		{
+			Touch touch = Input.GetTouch (0);
+
+			switch (touch.phase)
+			{
+				case TouchPhase.Moved:           
+					Vector2 touchPosition = new Vector2 (touch.position.x, Screen.height - touch.position.y);           
+					Vector2 worldPosition = Camera.main.ScreenToWorldPoint (touchPosition);      
+
+					float rotateX = 0;                                      
+					float rotateY = -touch.deltaPosition.x * Speed * 10;   
+					float rotateZ = 0;                                  
+
+					Cube.transform.Rotate (rotateX, rotateY, rotateZ, Space.Self);
+
+					break;
+				default:
+					break;
+			}
+		}
+	}
+}
