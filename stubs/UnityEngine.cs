@@ -49,7 +49,7 @@ namespace UnityEngine
         }
 
         // Calls a script's method by name, private ones too, as the engine sends its messages.
-        public static void Call(Component target, string method, object value = null)
+        internal static void Call(Component target, string method, object value = null)
         {
             var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             m?.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { value });
