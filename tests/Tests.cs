@@ -40,10 +40,16 @@ public abstract class Play : IDisposable
     protected static string Text(string name) { return Find(name).GetComponent<UILabel>().text; }
     protected static float Speed { get { return Find("LORISUIT_RB").GetComponent<Animator>().speed; } }
 
+    protected static void StageSelect(string platform = "Android")
+    {
+        Start(platform);
+        Do("tap START", "wait 0.5");
+    }
+
     protected static void Stage(int n)
     {
-        Start();
-        Do("tap START", "wait 0.5", "tap btn0" + n, "wait 0.5");
+        StageSelect();
+        Do("tap btn0" + n, "wait 0.5");
     }
 }
 
@@ -111,8 +117,7 @@ public class Jobs : Play
         PlayerPrefs.SetInt("Stages", 3);
         PlayerPrefs.SetFloat("score01", 5.5f);
         PlayerPrefs.SetFloat("score02", 7.25f);
-        Start();
-        Do("tap START", "wait 0.5");
+        StageSelect();
         Assert.NotNull(Find("btn03"));
         Assert.NotNull(Find("numb03"));
         Assert.Null(Find("btn04"));
@@ -221,8 +226,8 @@ public class Jobs : Play
     {
         PlayerPrefs.SetFloat("score01", 5.5f);
         PlayerPrefs.SetFloat("score09", 1.25f);
-        Start();
-        Do("tap START", "wait 0.5", "tap GameCenter");
+        StageSelect();
+        Do("tap GameCenter");
         Assert.Contains("Leaderboard HazardGirl: 6750", Printed);
     }
 
@@ -232,8 +237,8 @@ public class Jobs : Play
     public void Share_SendsTheScoreAndTheStoreLink(string platform, string tail)
     {
         PlayerPrefs.SetFloat("score01", 5.5f);
-        Start(platform);
-        Do("tap START", "wait 0.5", "tap SocialCon");
+        StageSelect(platform);
+        Do("tap SocialCon");
         Assert.Contains("Share: Hazard Girl SCORE : 5.5 | " + string.Format(tail, Application.dataPath) + "\n", Printed);
     }
 
@@ -288,8 +293,7 @@ public class Rules : Play
     public void StageCLoad_KeepsOnlyTheUnlockedButtons(int stages, int open)
     {
         PlayerPrefs.SetInt("Stages", stages);
-        Start();
-        Do("tap START", "wait 0.5");
+        StageSelect();
         Assert.Equal(open, Enumerable.Range(1, 9).Count(i => Find("btn0" + i) != null));
         Assert.Equal(open - 1, Enumerable.Range(2, 8).Count(i => Find("numb0" + i) != null));
     }
