@@ -15,7 +15,7 @@ public class switch01 : MonoBehaviour
             GameObject taG = GameObject.Find("GameObjectKAI");
                      taG.transform.Rotate(new Vector3(0,0,60) * Time.deltaTime);
                      if(taG.transform.localEulerAngles.z >= 90){
-                         taG.transform.Rotate(0,0,0);
+                         taG.transform.Rotate(0,0,90 - taG.transform.localEulerAngles.z);
                      trg0601 = false;
                      }
 	    }

@@ -176,10 +176,11 @@ public class Jobs : Play
     public void Traps_SwitchTurnsGameObjectKAIAndBarrelsDrop()
     {
         Stage(1);
+        Application.targetFrameRate = 7;
         Do("enter Switch", "wait 2", "enter Barrel01", "enter Barrel02");
         Assert.Contains("Sound: switch", Printed);
         Assert.Equal(new Vector3(1.4f, 0, 15), At("LightningState(Clone)"));
-        Assert.InRange(Find("GameObjectKAI").transform.localEulerAngles.z, 90f, 91f);
+        Assert.Equal(90f, Find("GameObjectKAI").transform.localEulerAngles.z, 3);
         Assert.Equal(new[] { new Vector3(-1.7f, 9, 33.5f), new Vector3(1.1f, 20, 48.5f), new Vector3(1.7f, 13, 68.5f), new Vector3(-1, 17, 70.5f), new Vector3(0.1f, 40, 73.5f) },
             Engine.objects.Where(o => o.name == "tabuP(Clone)").Select(o => o.transform.localPosition));
     }
