@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class CameraMoveing : MonoBehaviour
 {
-    bool hanhenzz = false;
+    bool fallen = false;
 	float acx;
 	float accelX = 0f;
-	float monsterSpeedX;
+	float playerSpeedX;
 	float boost = 1.4f;
 
 	void Start () {	
@@ -16,17 +16,17 @@ public class CameraMoveing : MonoBehaviour
 		acx = Input.acceleration.x;
 		accelX = acx * 0.2f + accelX * 0.8f;
 
-		monsterSpeedX += accelX * 0.002f;
-		float playerPositionX = player.transform.localPosition.x + monsterSpeedX;
+		playerSpeedX += accelX * 0.002f;
+		float playerPositionX = player.transform.localPosition.x + playerSpeedX;
 
 		if(playerPositionX < -2)
 		{
 			playerPositionX = -2;
-			monsterSpeedX = 0;
+			playerSpeedX = 0;
 		}else if(playerPositionX > 2)
 		{
 			playerPositionX = 2;
-			monsterSpeedX = 0;
+			playerSpeedX = 0;
 		}
 		if(transform.localPosition.z < 101)
 		{
@@ -63,8 +63,8 @@ public class CameraMoveing : MonoBehaviour
 		{
 			player.GetComponent<Animator> ().speed = 0;
 		}
-		if(player.transform.localPosition.y < -0.5 && !hanhenzz){
-	        hanhenzz = true;
+		if(player.transform.localPosition.y < -0.5 && !fallen){
+	        fallen = true;
             GameObject.Find("Labeltime").SendMessage("TimerStops");
             GameObject.Find("Labeltime").SendMessage("Gameovers");
 		}
