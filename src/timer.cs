@@ -65,9 +65,9 @@ void Scoresave(){
 
 			// GetInt gives 0 for a missing key, and any value outside 1 to 9 skips saving but
 			// still plays the effect.
-			int Stagecount = PlayerPrefs.GetInt("Stagesno");
-			int Stagecounts = PlayerPrefs.GetInt("Stages");
-			if(Stagecount==1){
+			int stage = PlayerPrefs.GetInt("Stagesno");
+			int clears = PlayerPrefs.GetInt("Stages");
+			if(stage==1){
     			// The "i" key always holds the latest run. The key without "i" keeps the best,
     			// meaning the most time left.
     			PlayerPrefs.SetFloat("score01i", timevalue2);
@@ -79,7 +79,7 @@ void Scoresave(){
 						// The current stage always advances, but "Stages" only ever rises, so
 						// replaying an earlier stage never re-locks later ones.
 						PlayerPrefs.SetInt("Stagesno",StageNO);
-				if(Stagecounts<2){
+				if(clears<2){
 				PlayerPrefs.SetInt("Stages",StageNO);				
 				}
 RankingUtility.ReportScore();
@@ -87,14 +87,14 @@ RankingUtility.ReportScore();
 
 Application.LoadLevelAdditive("Stageclear");
 
-			}else if(Stagecount==2){
+			}else if(stage==2){
 PlayerPrefs.SetFloat("score02i", timevalue2);
 
 				float score02 = PlayerPrefs.GetFloat("score02");
 				if(score02<timevalue2){PlayerPrefs.SetFloat("score02", timevalue2);}
 				int StageNO =3;
 				PlayerPrefs.SetInt("Stagesno",StageNO);
-				if(Stagecounts<3){
+				if(clears<3){
 				PlayerPrefs.SetInt("Stages",StageNO);				
 				}
 RankingUtility.ReportScore();
@@ -102,14 +102,14 @@ RankingUtility.ReportScore();
 
 Application.LoadLevelAdditive("Stageclear");
         
-   }else if(Stagecount==3){
+   }else if(stage==3){
 PlayerPrefs.SetFloat("score03i", timevalue2);
 
       float score03 = PlayerPrefs.GetFloat("score03");
 				if(score03<timevalue2){PlayerPrefs.SetFloat("score03", timevalue2);}
 				int StageNO =4;
 				PlayerPrefs.SetInt("Stagesno",StageNO);
-				if(Stagecounts<4){
+				if(clears<4){
 				PlayerPrefs.SetInt("Stages",StageNO);				
 				}
 RankingUtility.ReportScore();
@@ -117,7 +117,7 @@ RankingUtility.ReportScore();
 
 Application.LoadLevelAdditive("Stageclear");
 			
-   }else if(Stagecount==4){
+   }else if(stage==4){
 
 PlayerPrefs.SetFloat("score04i", timevalue2);
 
@@ -125,14 +125,14 @@ PlayerPrefs.SetFloat("score04i", timevalue2);
 				if(score04<timevalue2){PlayerPrefs.SetFloat("score04", timevalue2);}
 				int StageNO =5;
 				PlayerPrefs.SetInt("Stagesno",StageNO);
-				if(Stagecounts<5){
+				if(clears<5){
 				PlayerPrefs.SetInt("Stages",StageNO);				
 				}
 RankingUtility.ReportScore();
 
 
 Application.LoadLevelAdditive("Stageclear");
-   }else if(Stagecount==5){
+   }else if(stage==5){
 
 PlayerPrefs.SetFloat("score05i", timevalue2);
 
@@ -140,14 +140,14 @@ PlayerPrefs.SetFloat("score05i", timevalue2);
 				if(score05<timevalue2){PlayerPrefs.SetFloat("score05", timevalue2);}
 				int StageNO =6;
 				PlayerPrefs.SetInt("Stagesno",StageNO);
-				if(Stagecounts<6){
+				if(clears<6){
 				PlayerPrefs.SetInt("Stages",StageNO);				
 				}
 				RankingUtility.ReportScore();
 
 
 				Application.LoadLevelAdditive("Stageclear");
-   }else if(Stagecount==6){
+   }else if(stage==6){
 
 PlayerPrefs.SetFloat("score06i", timevalue2);
 
@@ -155,7 +155,7 @@ PlayerPrefs.SetFloat("score06i", timevalue2);
 				if(score06<timevalue2){PlayerPrefs.SetFloat("score06", timevalue2);}
 				int StageNO =7;
 				PlayerPrefs.SetInt("Stagesno",StageNO);
-				if(Stagecounts<7){
+				if(clears<7){
 				PlayerPrefs.SetInt("Stages",StageNO);				
 				}
         
@@ -163,7 +163,7 @@ RankingUtility.ReportScore();
 
 
 Application.LoadLevelAdditive("Stageclear");
-   }else if(Stagecount==7){
+   }else if(stage==7){
 
 PlayerPrefs.SetFloat("score07i", timevalue2);
 
@@ -172,14 +172,14 @@ PlayerPrefs.SetFloat("score07i", timevalue2);
 				if(score07<timevalue2){PlayerPrefs.SetFloat("score07", timevalue2);}
 				int StageNO =8;
 				PlayerPrefs.SetInt("Stagesno",StageNO);
-				if(Stagecounts<8){
+				if(clears<8){
 				PlayerPrefs.SetInt("Stages",StageNO);				
 				}
 RankingUtility.ReportScore();
 
 
 Application.LoadLevelAdditive("Stageclear");
-   }else if(Stagecount==8){
+   }else if(stage==8){
 
 PlayerPrefs.SetFloat("score08i", timevalue2);
 
@@ -187,21 +187,21 @@ PlayerPrefs.SetFloat("score08i", timevalue2);
 				if(score08<timevalue2){PlayerPrefs.SetFloat("score08", timevalue2);}
 				int StageNO =9;
 							PlayerPrefs.SetInt("Stagesno",StageNO);
-				if(Stagecounts<9){
+				if(clears<9){
 								PlayerPrefs.SetInt("Stages",StageNO);				
 				}
 RankingUtility.ReportScore();
 
 
 Application.LoadLevelAdditive("Stageclear");
-   }else if(Stagecount==9){
+   }else if(stage==9){
    	PlayerPrefs.SetFloat("score09i", timevalue2);
 
 	float score09 = PlayerPrefs.GetFloat("score09");
 				if(score09<timevalue2){PlayerPrefs.SetFloat("score09", timevalue2);}
 				int StageNO = 10;
 									PlayerPrefs.SetInt("Stagesno",StageNO);
-				if(Stagecounts<10){
+				if(clears<10){
 				PlayerPrefs.SetInt("Stages",StageNO);				
 				}
 RankingUtility.ReportScore();
@@ -213,9 +213,9 @@ Application.LoadLevelAdditive("Stageclear");
 
 	// Needs an object named LORISUIT_RB in the scene. The effect takes its x and z and a fixed
 	// height of 0.5.
-	GameObject Lorisuit_Effect = GameObject.Find("LORISUIT_RB");
+	GameObject player = GameObject.Find("LORISUIT_RB");
             GameObject obj = (GameObject)Resources.Load("LightningState");
-            Instantiate(obj, new Vector3(Lorisuit_Effect.transform.localPosition.x, 0.5f, Lorisuit_Effect.transform.localPosition.z), Quaternion.identity);
+            Instantiate(obj, new Vector3(player.transform.localPosition.x, 0.5f, player.transform.localPosition.z), Quaternion.identity);
 		}//if(timevalue2>0){
 }//void Scoresave(){
     }//public class timer : MonoBehaviour {
