@@ -235,44 +235,44 @@ public void Stage09(){
        if(transition){
           transition.gameObject.SetActive(true);
           }   
-     int seglev = PlayerPrefs.GetInt("Stagesno");
-     if(seglev == 1){
+     int stage = PlayerPrefs.GetInt("Stagesno");
+     if(stage == 1){
           int stseg = 1;
           PlayerPrefs.SetInt("Stagesno",stseg);
           Invoke ("Loading_Stage01", 0.4f);
-     }else if(seglev == 2){
+     }else if(stage == 2){
           int stseg = 2;
           PlayerPrefs.SetInt("Stagesno",stseg);  
           Invoke ("Loading_Stage02", 0.4f);     
-     }else if(seglev == 3){
+     }else if(stage == 3){
           int stseg = 3;
           PlayerPrefs.SetInt("Stagesno",stseg);
           Invoke ("Loading_Stage03", 0.4f);
-     }else if(seglev == 4){
+     }else if(stage == 4){
           int stseg = 4;
           PlayerPrefs.SetInt("Stagesno",stseg); 
           Invoke ("Loading_Stage04", 0.4f);     
-     }else if(seglev == 5){
+     }else if(stage == 5){
           int stseg = 5;
           PlayerPrefs.SetInt("Stagesno",stseg);
           Invoke ("Loading_Stage05", 0.4f);
-     }else if(seglev == 6){
+     }else if(stage == 6){
           int stseg = 6;
           PlayerPrefs.SetInt("Stagesno",stseg);  
           Invoke ("Loading_Stage06", 0.4f);     
-     }else if(seglev == 7){
+     }else if(stage == 7){
           int stseg = 7;
           PlayerPrefs.SetInt("Stagesno",stseg);
           Invoke ("Loading_Stage07", 0.4f);
-     }else if(seglev == 8){
+     }else if(stage == 8){
           int stseg = 8;
           PlayerPrefs.SetInt("Stagesno",stseg);  
           Invoke ("Loading_Stage08", 0.4f);     
-     }else if(seglev == 9){
+     }else if(stage == 9){
           int stseg = 9;
           PlayerPrefs.SetInt("Stagesno",stseg);
           Invoke ("Loading_Stage09", 0.4f);
-     }else if(seglev == 10){
+     }else if(stage == 10){
           int stseg = 10;
           PlayerPrefs.SetInt("Stagesno",stseg);  
           Invoke ("Loading_Ending", 0.4f);     
