@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class switch01 : MonoBehaviour
 {
-  	bool trg0601=false;
+  	bool turning=false;
     AudioSource sound03;  
     void Start ()
     {	
@@ -11,12 +11,12 @@ public class switch01 : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{	   
-	    if (trg0601){
-            GameObject taG = GameObject.Find("GameObjectKAI");
-                     taG.transform.Rotate(new Vector3(0,0,60) * Time.deltaTime);
-                     if(taG.transform.localEulerAngles.z >= 90){
-                         taG.transform.Rotate(0,0,90 - taG.transform.localEulerAngles.z);
-                     trg0601 = false;
+	    if (turning){
+            GameObject gameObjectKAI = GameObject.Find("GameObjectKAI");
+                     gameObjectKAI.transform.Rotate(new Vector3(0,0,60) * Time.deltaTime);
+                     if(gameObjectKAI.transform.localEulerAngles.z >= 90){
+                         gameObjectKAI.transform.Rotate(0,0,90 - gameObjectKAI.transform.localEulerAngles.z);
+                     turning = false;
                      }
 	    }
 
@@ -28,6 +28,6 @@ public class switch01 : MonoBehaviour
    sound03.PlayOneShot (sound03.clip);
     GameObject obja = (GameObject)Resources.Load("LightningState");
     Instantiate(obja,new Vector3 (1.4f, 0, 15) , Quaternion.identity); 
-    trg0601 = true;	 
+    turning = true;	 
     }
 }
