@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ClearTriger : MonoBehaviour
 {
-	private bool owaritriger01=false;
+	private bool triggered=false;
 	// Use this for initialization
 	void Start ()
 	{
@@ -17,9 +17,9 @@ public class ClearTriger : MonoBehaviour
 	
 	 void OnTriggerEnter (Collider other)
 	{
-		if (!owaritriger01)
+		if (!triggered)
 		{
-			owaritriger01 = true;
+			triggered = true;
             GameObject.Find("Labeltime").SendMessage("TimerStops");
             GameObject.Find("Labeltime").SendMessage("Scoresave");
 
