@@ -23,7 +23,7 @@ public class RankingUtility : MonoBehaviour {
 	}
 
 	public static void ReportScore () {
-        string score01a = "HazardGirl";
+        string leaderboardID = "HazardGirl";
         // Set the score to submit
         float score01 = PlayerPrefs.GetFloat ("score01");
         float score02 = PlayerPrefs.GetFloat ("score02");
@@ -34,10 +34,9 @@ public class RankingUtility : MonoBehaviour {
         float score07 = PlayerPrefs.GetFloat ("score07");
         float score08 = PlayerPrefs.GetFloat ("score08");
         float score09 = PlayerPrefs.GetFloat ("score09");
-        float totalScoreC = score01 + score02 + score03 + score04 + score05  + score06 + score07 + score08 + score09;
-        float totalScoreC2 = totalScoreC * 1000;
+        float totalScore = score01 + score02 + score03 + score04 + score05  + score06 + score07 + score08 + score09;
 		//actionで成績を登録（行う処理は今回はログです）
-		Social.ReportScore((int)totalScoreC2, score01a, (bool success) => {
+		Social.ReportScore((int)(totalScore * 1000), leaderboardID, (bool success) => {
 			Debug.Log(success ? "スコア報告は成功しました" : "スコア報告は失敗しました" );
 		});
 	}
