@@ -116,7 +116,6 @@ public static class Game
                 Buttons("START", "MoreInfo", "MoreApps", "Website");
                 break;
             case "Information":
-                new GameObject("Main Camera").AddComponent<Camera>();
                 var cube = new GameObject("Cube");
                 cube.AddComponent<TouchRotateController>().Cube = cube;
                 Buttons("Done");
@@ -145,7 +144,6 @@ public static class Game
                 runner.AddComponent<Animator>();
                 runner.AddComponent<Collider>();
                 var camera = new GameObject("Main Camera");
-                camera.AddComponent<Camera>();
                 camera.AddComponent<CameraMoveing>();
                 camera.transform.localEulerAngles = new Vector3(20, 0, 0);
                 new GameObject("Goal").AddComponent<ClearTriger>();

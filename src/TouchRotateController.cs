@@ -14,9 +14,6 @@ public class TouchRotateController : MonoBehaviour
 			switch (touch.phase)
 			{
 				case TouchPhase.Moved:           
-					Vector2 touchPosition = new Vector2 (touch.position.x, Screen.height - touch.position.y);           
-					Vector2 worldPosition = Camera.main.ScreenToWorldPoint (touchPosition);      
-
 					float rotateX = 0;                                      
 					float rotateY = -touch.deltaPosition.x * Speed * 10;   
 					float rotateZ = 0;                                  

@@ -185,7 +185,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.###}, {1:0.###}, {2:0.###})", x, y, z); }
     }
 
@@ -221,7 +220,7 @@ namespace UnityEngine
     public struct Touch
     {
         public TouchPhase phase;
-        public Vector2 position, deltaPosition;
+        public Vector2 deltaPosition;
     }
 
     public static class Input
@@ -230,22 +229,6 @@ namespace UnityEngine
         public static Touch[] touches = new Touch[0];
         public static int touchCount { get { return touches.Length; } }
         public static Touch GetTouch(int index) { return touches[index]; }
-    }
-
-    public static class Screen
-    {
-        public static int height = 1136;
-    }
-
-    public class Camera : Component
-    {
-        public static Camera main
-        {
-            get { return Engine.objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
-        }
-
-        // Projecting is the renderer's part; the scripts do not use the point.
-        public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
     }
 
     public class Animator : Component
